@@ -26,13 +26,13 @@ public class GameTests
     public void ApplesRainFasterSomeBad()
     {
         List<float> times = new();
-        while (times.Count < 60)
+        for (int frame = 0; frame < 4000; frame++)
         {
             SceneManager.Step(0.01f);
             times.AddRange(Apples().Skip(times.Count).Select(a => Time.time));
         }
         Assert.InRange(times[1] - times[0], 0.98f, 1.02f);
-        Assert.InRange(times[59] - times[58], 0.1f, 0.4f);
+        Assert.InRange(times[^1] - times[^2], 0.2f, 0.3f);
         Assert.All(Apples(), a => Assert.True(a.transform.position is { x: >= -7 and <= 7, y: 1, z: -1 }));
         Assert.InRange(Apples().Count(a => a.CompareTag("bad")), 6, 30);
     }
