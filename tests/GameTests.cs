@@ -34,7 +34,7 @@ public class GameTests
         Assert.InRange(times[1] - times[0], 0.98f, 1.02f);
         Assert.InRange(times[^1] - times[^2], 0.2f, 0.3f);
         Assert.All(Apples(), a => Assert.True(a.transform.position is { x: >= -7 and <= 7, y: 1, z: -1 }));
-        Assert.InRange(Apples().Count(a => a.CompareTag("bad")), 6, 30);
+        Assert.InRange(Apples().Count(a => a.CompareTag("bad")), 8, 45);
     }
 
     [Fact]
