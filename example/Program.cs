@@ -77,9 +77,9 @@ public static class Program
         for (int i = 0; i < frames; i++)
         {
             SceneManager.Step(0.1f);
+            Component catcher = Find<playerControls>();
             foreach (GameObject apple in Apples())
             {
-                Component catcher = Find<playerControls>();
                 bool caught = Math.Abs(apple.transform.position.x - catcher.transform.position.x) <= 1;
                 (caught ? catcher : Find<missedApple>()).gameObject.SendMessage("OnTriggerEnter", apple.GetComponent<Collider>());
             }

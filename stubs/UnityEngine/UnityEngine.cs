@@ -75,7 +75,7 @@ public class Component : Object
 
     public T GetComponent<T>() => gameObject.GetComponent<T>();
 
-    public T GetComponentInChildren<T>() where T : class => GetComponent<T>() ?? gameObject.children.Select(c => c.GetComponent<T>()).First(c => c != null);
+    public T GetComponentInChildren<T>() where T : class => GetComponent<T>() ?? gameObject.children.Select(c => c.GetComponent<T>()).FirstOrDefault(c => c != null);
 }
 
 public class MonoBehaviour : Component
